@@ -18,6 +18,7 @@ public static class Host {
 		Engine.levels["_GameOver"] = () => EndLevel(Make("playAgain", -8, 0, typeof(BoxCollider2D)), Make("Quit", 8, 0, typeof(BoxCollider2D)));
 	}
 
+	//Tagged with its own name, which is the tag the scripts look for where they look for one
 	static GameObject Make(string name, float x, float y, params Type[] components) {
 		GameObject o = new GameObject(name, components) { tag = name };
 		o.transform.position = new Vector2(x, y);
