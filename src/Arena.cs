@@ -64,7 +64,7 @@ public class Arena : MonoBehaviour {
 		// Spawns the door once the count reaches zero; a later decrement below zero spawns
 		// another.
 		if (numTargets < 1) {
-			GameObject end = Instantiate (doorPrefab) as GameObject;
+			Instantiate (doorPrefab);
 		}
 	}
 
