@@ -29,18 +29,18 @@ public class Door : MonoBehaviour {
 			switch(Arena.gameLevel) {
 			case 1:
 				Application.LoadLevel ("_Scene1");
-				Sal.spits = 5;
+				Sal.spits = Sal.spitCount;
 				break;
 			case 2:
 				Application.LoadLevel ("_Scene2");
-				Sal.spits = 5;
+				Sal.spits = Sal.spitCount;
 				break;
 			case 3:
 				Application.LoadLevel ("_Scene0");
 				// Level wraps to 0 while progress keeps growing, so difficulty keeps rising across
 				// cycles.
 				Arena.gameLevel = 0;
-				Sal.spits = 5;
+				Sal.spits = Sal.spitCount;
 				break;
 			default:
 				break;

@@ -31,7 +31,7 @@ public class SpitEnd : MonoBehaviour {
 			Arena.gameLevel = 0;
 			Door.progress = 0;
 			Sal.reallyTheEnd = false;
-			Sal.spits = 5;
+			Sal.spits = Sal.spitCount;
 			Target1.score = 0;
 			Arena.numTargets = 3;
 			Arena.massAmt = 2f;
